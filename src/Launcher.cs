@@ -199,7 +199,7 @@ public static class JsonSerialize
         if (obj is string)
             return obj as string;
         else if (obj.GetType().IsEnum)
-            return ((int)obj).ToString();
+            return Convert.ToInt32(obj).ToString();
         else
             return obj.ToString();
     }

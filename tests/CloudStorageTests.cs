@@ -31,5 +31,7 @@ public class CloudStorageTests
     {
         Assert.Equal("https://b.oss.example/k", new AliCloudRegion { bucketName = "b", EndPoint = "oss.example", cloudFrontBaseUrl = "" }.GetUrl("k"));
         Assert.Equal("https://storage.googleapis.com/b/k", new GoogleStorageRegion { bucketName = "b", urlMapBaseUrl = "" }.GetUrl("k"));
+        Assert.Equal("https://b.s3.ap-northeast-2.amazonaws.com/k",
+            new AwsRegion { bucketName = "b", region = "ap-northeast-2", cloudFrontBaseUrl = "" }.GetUrl("k"));
     }
 }

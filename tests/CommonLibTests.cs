@@ -36,6 +36,15 @@ public class StringExtentionTests
         Assert.Equal("999.0 bytes", StringExtention.SizeSuffix(999));
         Assert.Equal("1.0 MB", StringExtention.SizeSuffix(1_048_000));
         Assert.Equal("1.0 KB", StringExtention.SizeSuffix(1023));
+        Assert.Equal("-1.46 KB", StringExtention.SizeSuffix(-1500, 2));
+    }
+
+    [Fact]
+    public void CstPrintsZero()
+    {
+        Assert.Equal("0", 0.Cst());
+        Assert.Equal("0", 0L.Cst());
+        Assert.Equal("-1,000", (-1000).Cst());
     }
 
     [Fact]

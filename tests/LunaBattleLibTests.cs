@@ -42,6 +42,15 @@ public class EnumUtilTests
         Assert.False(EnumUtil<BuildStage>.TryParse("nowhere", true, out _));
         Assert.Throws<ArgumentException>(() => EnumUtil<BuildStage>.Parse("kornew", false));
     }
+
+    [Fact]
+    public void EnumsOfOtherUnderlyingTypes()
+    {
+        Assert.Equal(Uid.ContentIdFlag.CastleState, EnumUtil<Uid.ContentIdFlag>.Convert(2));
+        Assert.Equal((Uid.ContentIdFlag)3, EnumUtil<Uid.ContentIdFlag>.Convert(3));
+        Assert.False(EnumUtil<Uid.ContentIdFlag>.IsValid(3));
+        Assert.Equal("4", Uid.ContentIdFlag.GuildPvP.toSerializeKey());
+    }
 }
 
 public class UidTests
@@ -78,6 +87,25 @@ public class UidTests
         var dynamic = Uid.genDynamicContentsId(Uid.ContentIdFlag.GuildPvP);
         Assert.Equal((int)Uid.ContentIdFlag.GuildPvP, Field(dynamic, 32, 25));
         Assert.Equal(2, Field(dynamic, 25, 23));
+    }
+
+    [Fact]
+    public void NpcIdOfANegativeHashKeepsItsSequenceInTwentyThreeBits()
+    {
+        Assert.True("npc_001".GetDeterministicHashCode() < 0);
+        var npc = Uid.genNpc("npc_001");
+        Assert.Equal((int)Uid.EntityIdFlag.Npc, Field(npc, 32, 25));
+        Assert.False(Uid.IsAI(npc));
+        Assert.False(Uid.IsBoss(npc));
+        Assert.Equal(new DateTime(2018, 1, 1), Uid.GetTime(npc));
+    }
+
+    [Fact]
+    public void OnlyEntityIdsAreBossesOrAIs()
+    {
+        Assert.False(Uid.IsAI(Uid.ContentsIds.CastleState));
+        Assert.False(Uid.IsBoss(Uid.genStaticContentsId(Uid.ContentIdFlag.BattleState)));
+        Assert.False(Uid.IsBoss(Uid.genDynamicContentsId(Uid.ContentIdFlag.BattleState)));
     }
 
     [Fact]

@@ -14,7 +14,7 @@ public static class StringExtention
     public static string SizeSuffix(long value, int decimalPlaces = 1)
     {
         if (value < 0)
-            return "-" + SizeSuffix(-value);
+            return "-" + SizeSuffix(-value, decimalPlaces);
 
         int i = 0;
         decimal dValue = value;
@@ -64,17 +64,16 @@ public static class StringExtention
     }
 
     /// <summary>
-    /// Zero prints as an empty string, since "#" places show no digits for it; group separators
-    /// follow the current culture.
+    /// Zero prints as 0; group separators follow the current culture.
     /// </summary>
     public static string Cst(this int a)
     {
-        return a.ToString("###,###,###,###");
+        return a.ToString("###,###,###,##0");
     }
 
     public static string Cst(this long a)
     {
-        return a.ToString("###,###,###,###,###,###,###");
+        return a.ToString("###,###,###,###,###,###,##0");
     }
 
     /// <summary>

@@ -77,9 +77,7 @@ namespace LunaBattleLib
                     else
                     {
                         newStringTbl.Add(lowerCaseName, enumValue);
-                        // Unboxing to Int32 works only when T's underlying type is int; any other
-                        // underlying type throws InvalidCastException here.
-                        newIntTbl.Set((Int32)(object)enumValue, enumValue);
+                        newIntTbl.Set(System.Convert.ToInt32(enumValue), enumValue);
                     }
 
                 }
@@ -108,7 +106,7 @@ namespace LunaBattleLib
 
             // Values with no name are still cast to T rather than rejected; IsValid tells them
             // apart.
-            return (T)(Object)val;
+            return (T)Enum.ToObject(typeof(T), val);
         }
 
         public static T Parse(string str, bool ignoreCase = true)
@@ -348,8 +346,8 @@ namespace LunaBattleLib
             var now = new DateTime(2018, 1, 1);
 
             // The same sid yields the same ID in every run and process; different sids can share
-            // one.
-            var interlockedSeq = sid.GetDeterministicHashCode() % seqMax;
+            // one. The hash is taken unsigned so that negative ones stay within the sequence bits.
+            var interlockedSeq = (int)((uint)sid.GetDeterministicHashCode() % seqMax);
 
             ulong uid = 0;
 
@@ -407,11 +405,10 @@ namespace LunaBattleLib
 
         public static bool IsBoss(ulong uid)
         {
-            // Bits 23-24 hold the type and bit 25 the Boss flag; any non-Unique ID with that bit
-            // counts, content IDs included.
+            // Bits 23-24 hold the type and bit 25 the Boss flag; only entity IDs carry it.
             var idType = (IDType)((uid & 0x01800000) >> 23);
             var isBoss = (uid & 0x02000000);
-            return idType != IDType.Unique && isBoss != 0;
+            return idType == IDType.Entity && isBoss != 0;
         }
 
         public static bool IsAI(ulong uid)
@@ -419,7 +416,7 @@ namespace LunaBattleLib
             var idType = (IDType)((uid & 0x01800000) >> 23);
             // Bit 26 carries the AI flag (0x02 << 25).
             var isAi = (uid & 0x04000000);
-            return idType != IDType.Unique && isAi != 0;
+            return idType == IDType.Entity && isAi != 0;
         }
 
         /// <summary>

@@ -69,8 +69,8 @@ namespace ElbeRio.CloudStorage
 
         public string GetUrl(string key)
         {
-            // Only null falls back to the bucket URL, so an empty base gives "/key".
-            if (cloudFrontBaseUrl != null)
+            // A base URL, when set, replaces the bucket address.
+            if (cloudFrontBaseUrl.IsNotEmpty())
                 return cloudFrontBaseUrl + "/" + key;
             else
                 return $"https://{bucketName}.s3.{region}.amazonaws.com/{key}";
