@@ -107,7 +107,7 @@ namespace StandaloneLauncher
             try
             {
                 string json = File.ReadAllText(PatcherConfigPath);
-                return JsonSerialize.deserializeFromJson<PatcherConfig>(json, true);
+                return JsonSerialize.deserializeFromJson<PatcherConfig>(json, true) ?? throw new JsonException(PatcherConfigPath);
             }
             catch (FileNotFoundException)
             {
@@ -130,7 +130,7 @@ namespace StandaloneLauncher
             try
             {
                 string json = File.ReadAllText(_config.launchSettingPath);
-                return JsonSerialize.deserializeFromJson<LaunchSetting>(json, true);
+                return JsonSerialize.deserializeFromJson<LaunchSetting>(json, true) ?? throw new JsonException(_config.launchSettingPath);
             }
             catch
             {
