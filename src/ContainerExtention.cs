@@ -45,7 +45,7 @@ public static class ContainerExtention
 
     public static T RemoveAndGetLast<T>(this List<T> list)
     {
-        var last = list[list.Count - 1];
+        var last = Last(list);
         list.RemoveAt(list.Count - 1);
         return last;
     }

@@ -76,8 +76,10 @@ namespace Patcher
                 return versions;
 
             int baseBuildCode = int.Parse(latest.baseBuildCode);
-            int from = current.IsNone() || int.Parse(current.buildCode) < baseBuildCode ? baseBuildCode : int.Parse(current.buildCode) + 1;
-            for (int code = from; code <= int.Parse(latest.buildCode); code++)
+            int latestBuildCode = int.Parse(latest.buildCode);
+            int currentBuildCode = int.Parse(current.buildCode);
+            int from = current.IsNone() || currentBuildCode < baseBuildCode ? baseBuildCode : currentBuildCode + 1;
+            for (int code = from; code <= latestBuildCode; code++)
                 versions.Add(code.ToString());
             return versions;
         }
