@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using ElbeRio.ProjSetting;
 using LunaBattleLib;
@@ -98,6 +99,18 @@ public class UidTests
         Assert.False(Uid.IsAI(npc));
         Assert.False(Uid.IsBoss(npc));
         Assert.Equal(new DateTime(2018, 1, 1), Uid.GetTime(npc));
+    }
+
+    [Fact]
+    public void SequenceKeepsItsTwentyThreeBitsAfterTheCounterWraps()
+    {
+        typeof(Uid).GetField("_seq", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, int.MaxValue);
+        Uid.genUnique();
+        var unique = Uid.genUnique();
+        Uid.ResetSeq();
+        Assert.Equal(1, Field(unique, 23, 0));
+        Assert.Equal(0, Field(unique, 32, 23));
+        Assert.InRange(DateTime.Now - Uid.GetTime(unique), TimeSpan.Zero, TimeSpan.FromSeconds(2));
     }
 
     [Fact]

@@ -239,7 +239,7 @@ namespace LunaBattleLib
             // than 8,388,608 are issued in it.
             var interlockedSeq = System.Threading.Interlocked.Increment(ref _seq);
 
-            interlockedSeq %= seqMax;
+            interlockedSeq = (int)((uint)interlockedSeq % seqMax);
 
             ulong uid = 0;
             // Only the low 6 bits of the year survive the shift: 2024 is stored as 40 and GetTime
@@ -263,7 +263,7 @@ namespace LunaBattleLib
 
             var interlockedSeq = System.Threading.Interlocked.Increment(ref _seq);
 
-            interlockedSeq %= seqMax;
+            interlockedSeq = (int)((uint)interlockedSeq % seqMax);
 
             var type = isPublic ? 1 : 0;
 
@@ -296,7 +296,7 @@ namespace LunaBattleLib
 
             var interlockedSeq = System.Threading.Interlocked.Increment(ref _seq);
 
-            interlockedSeq %= seqMax;
+            interlockedSeq = (int)((uint)interlockedSeq % seqMax);
 
             ulong uid = 0;
             uid |= ((ulong)now.Year) << 58;
@@ -320,7 +320,7 @@ namespace LunaBattleLib
 
             var interlockedSeq = System.Threading.Interlocked.Increment(ref _seq);
 
-            interlockedSeq %= seqMax;
+            interlockedSeq = (int)((uint)interlockedSeq % seqMax);
 
             ulong uid = 0;
 
@@ -370,7 +370,7 @@ namespace LunaBattleLib
 
             var interlockedSeq = System.Threading.Interlocked.Increment(ref _seq);
 
-            interlockedSeq %= seqMax;
+            interlockedSeq = (int)((uint)interlockedSeq % seqMax);
 
             ulong uid = 0;
             uid |= ((ulong)now.Year) << 58;
