@@ -889,8 +889,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.TW,
         supportLanguages = new()
         {
-            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hans"),
-            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hans"),
             new DefaultLanguage(CommonLib.LanguageType.English, "en"),
             new DefaultLanguage(CommonLib.LanguageType.Korean, "ko-KR"),
         },
@@ -978,8 +978,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.TW,
         supportLanguages = new()
         {
-            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hans"),
-            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hans"),
             new DefaultLanguage(CommonLib.LanguageType.English, "en"),
             new DefaultLanguage(CommonLib.LanguageType.Korean, "ko-KR"),
         },
@@ -1027,8 +1027,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.TW,
         supportLanguages = new()
         {
-            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hans"),
-            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hans"),
             new DefaultLanguage(CommonLib.LanguageType.English, "en"),
             new DefaultLanguage(CommonLib.LanguageType.Korean, "ko-KR"),
         },
@@ -1075,8 +1075,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.TW,
         supportLanguages = new()
         {
-            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hans"),
-            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese, "zh-TW", "zh-Hant"),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple, "zh-CN", "zh-Hans"),
             new DefaultLanguage(CommonLib.LanguageType.English, "en"),
             new DefaultLanguage(CommonLib.LanguageType.Korean, "ko-KR"),
         },

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using CommonLib;
 using ElbeRio.CloudStorage;
 using ElbeRio.ProjSetting;
 using Xunit;
@@ -59,5 +60,15 @@ public class BuildSettingTests
         Assert.Equal(new[] { BuildStage.KOR, BuildStage.KORNEW, BuildStage.KOR19, BuildStage.KORONESTORE, BuildStage.KORONESTORE19, BuildStage.KORGALAXYSTORE },
             BuildSetting.getSettingsByRuntimeStage(BuildStage.KOR).Select(e => e.buildStage));
         Assert.Equal(new[] { BuildStage.KORNEW }, BuildSetting.getSettingsByRuntimeStage(BuildStage.KORNEW).Select(e => e.buildStage));
+    }
+
+    [Fact]
+    public void TaiwanSettingsMapEachChineseScriptToItsLanguage()
+    {
+        foreach (var setting in BuildSetting.getSettingsByRuntimeStage(BuildStage.TW))
+        {
+            Assert.Equal(LanguageType.Chinese_Simple, setting.supportLanguages.Find(e => e.ContainsCulture("zh-Hans-TW")).language);
+            Assert.Equal(LanguageType.Chinese, setting.supportLanguages.Find(e => e.ContainsCulture("zh-Hant-TW")).language);
+        }
     }
 }
