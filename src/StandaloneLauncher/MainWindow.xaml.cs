@@ -21,7 +21,7 @@ namespace StandaloneLauncher
         private readonly LaunchSetting _launchSetting;
         private List<string> _versionsToDownload;
         private MelvoRix.VersionInfo _currentVersion;
-        private MelvoRix.VersionInfo _latestVersion;
+        private MelvoRix.VersionInfo _latestVersion = MelvoRix.VersionInfo.None;
         private bool _inited = false;
 
         public MainWindow()
@@ -37,7 +37,7 @@ namespace StandaloneLauncher
 
         private void InitUI()
         {
-            foreach (string step in _config.releaseStepList)
+            foreach (string step in _config.releaseStepList ?? new string[0])
                 ReleaseStep.Items.Add(step);
             // Setting the index raises ReleaseStep_OnSelectionChanged, which copies the step back
             // into _config. _inited is still false here, so it does not restart the version check
@@ -143,7 +143,7 @@ namespace StandaloneLauncher
 
         private void DoStartPatch()
         {
-            _patcher = new Patcher.Patcher(_config, this, ReleaseStep.Text, _versionsToDownload);
+            _patcher = new Patcher.Patcher(_config, this, _config.releaseStep, _versionsToDownload);
             _patcher.Run();
         }
 
