@@ -19,8 +19,7 @@ namespace LunaBattleLib
                 {
 
                 }
-                var retval = _stringtbl;
-                return retval;
+                return _stringtbl;
             }
             set
             {
@@ -35,8 +34,7 @@ namespace LunaBattleLib
                 {
 
                 }
-                var retval = _intTbl;
-                return retval;
+                return _intTbl;
             }
             set
             {
@@ -436,16 +434,16 @@ namespace LunaBattleLib
         public static DateTime GetTime(ulong uid)
         {
             int maxBit = 64;
-            int year_74 = GetMasked(uid, ref maxBit, 58) + 1984;
-            int mon_64 = GetMasked(uid, ref maxBit, 54);
-            int day_59 = GetMasked(uid, ref maxBit, 49);
-            int hour_54 = GetMasked(uid, ref maxBit, 44);
-            int min_50 = GetMasked(uid, ref maxBit, 38);
-            int sec_44 = GetMasked(uid, ref maxBit, 32);
+            int year = GetMasked(uid, ref maxBit, 58) + 1984;
+            int month = GetMasked(uid, ref maxBit, 54);
+            int day = GetMasked(uid, ref maxBit, 49);
+            int hour = GetMasked(uid, ref maxBit, 44);
+            int minute = GetMasked(uid, ref maxBit, 38);
+            int second = GetMasked(uid, ref maxBit, 32);
 
             // IDs without a time part, such as static content IDs, have month and day 0 and make
             // this constructor throw ArgumentOutOfRangeException.
-            return new DateTime(year_74, mon_64, day_59, hour_54, min_50, sec_44, DateTimeKind.Local);
+            return new DateTime(year, month, day, hour, minute, second, DateTimeKind.Local);
         }
 
         /// <summary>
