@@ -131,7 +131,7 @@ public static class JsonSerialize
         // Both flags are set so defaults are omitted on write and filled in on read.
         setting.DefaultValueHandling = ignoreDefault ? DefaultValueHandling.Ignore | DefaultValueHandling.IgnoreAndPopulate : DefaultValueHandling.Include;
         // Enums are written as names rather than numbers.
-        setting.Converters = new List<JsonConverter>() { new Newtonsoft.Json.Converters.StringEnumConverter() }; ;
+        setting.Converters = new List<JsonConverter>() { new Newtonsoft.Json.Converters.StringEnumConverter() };
         return Newtonsoft.Json.JsonConvert.SerializeObject(obj, setting);
     }
  

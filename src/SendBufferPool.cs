@@ -11,8 +11,6 @@ public class SendBufferPool
 {
     int _bufferSize;
     List<byte[]> buffers;
-    int releaseBufferIdx = 0;
-    int allocBufferIdx = 1;
 
     SpinLock bufferLock = new SpinLock();
 
@@ -28,8 +26,7 @@ public class SendBufferPool
         try
         {
             bufferLock.Enter(ref lockTaken);
-            var temp = buffers;
-            if (temp.Count == 0)
+            if (buffers.Count == 0)
             {
                 // An empty pool allocates a new buffer of the configured size; released buffers
                 // are all kept, with no upper limit.
@@ -37,8 +34,7 @@ public class SendBufferPool
             }
             else
             {
-                var resultBuffer = temp.RemoveAndGetLast();
-                return resultBuffer;
+                return buffers.RemoveAndGetLast();
             }
         }
         finally
@@ -54,10 +50,9 @@ public class SendBufferPool
         try
         {
             bufferLock.Enter(ref lockTaken);
-            var temp = buffers;
             // Sizes are not checked, so only buffers of this pool's size should come back, or
             // AllocSendBuffer will hand out a different size.
-            temp.Add(buf);
+            buffers.Add(buf);
         }
         finally
         {
