@@ -56,8 +56,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.CN,
         supportLanguages = new()
         {
-            new DefaultLanguage(global::CommonLib.LanguageType.Chinese_Simple),
-            new DefaultLanguage(global::CommonLib.LanguageType.English),
+            new DefaultLanguage(CommonLib.LanguageType.Chinese_Simple),
+            new DefaultLanguage(CommonLib.LanguageType.English),
         },
         alias = new() { "cn", "chn" },
         companyName = "LorleVia",
@@ -132,8 +132,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.ID,
         supportLanguages = new()
         {
-            new DefaultLanguage(global::CommonLib.LanguageType.Indonesia, "id-ID"),
-            new DefaultLanguage(global::CommonLib.LanguageType.English, "en"),
+            new DefaultLanguage(CommonLib.LanguageType.Indonesia, "id-ID"),
+            new DefaultLanguage(CommonLib.LanguageType.English, "en"),
         },
         companyName = "LorleVia",
         packageName_And = "com.lorlevia.lunamid",
@@ -188,7 +188,7 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.IN,
         supportLanguages = new()
         {
-            new DefaultLanguage(global::CommonLib.LanguageType.English),
+            new DefaultLanguage(CommonLib.LanguageType.English),
         },
         alias = new() { "in", "ind" },
         companyName = "LorleVia",
@@ -256,8 +256,8 @@ public class LunaProjectSetting : IProjectSetting
         runtimeStage = BuildStage.JP,
         supportLanguages = new()
         {
-            new DefaultLanguage(global::CommonLib.LanguageType.Japanese),
-            new DefaultLanguage(global::CommonLib.LanguageType.English),
+            new DefaultLanguage(CommonLib.LanguageType.Japanese),
+            new DefaultLanguage(CommonLib.LanguageType.English),
         },
         alias = new() { "jp", "jpn" },
         companyName = "LorleVia",
