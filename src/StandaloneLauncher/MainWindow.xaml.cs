@@ -231,12 +231,11 @@ namespace StandaloneLauncher
 
         private void LaunchGame()
         {
-            string quartFs_player = _config.exePath;
             // Each ArgumentList entry is quoted separately, for example -screen-fullscreen 1
             // -screen-width 1920 -screen-height 1080.
             ProcessStartInfo processStartInfo = new ProcessStartInfo
             {
-                FileName = quartFs_player,
+                FileName = _config.exePath,
                 ArgumentList =
                 {
                     "-screen-fullscreen", _launchSetting.fullscreen ? "1" : "0",
@@ -244,7 +243,7 @@ namespace StandaloneLauncher
                     "-screen-height", _launchSetting.height.ToString()
                 }
             };
-            Process process = Process.Start(processStartInfo);
+            Process.Start(processStartInfo);
         }
 
         private void RunLauncherUpdater()
@@ -263,7 +262,7 @@ namespace StandaloneLauncher
                 }
             };
 
-            Process process = Process.Start(processStartInfo);
+            Process.Start(processStartInfo);
         }
 
         private void StartPatch_OnClick(object sender, RoutedEventArgs e)
@@ -303,7 +302,7 @@ namespace StandaloneLauncher
             SaveLaunchSetting();
         }
 
-        private void WindowMode_OnClick_OnClick(object sender, RoutedEventArgs e)
+        private void WindowMode_OnClick(object sender, RoutedEventArgs e)
         {
             _launchSetting.fullscreen = true;
             SetFullScreenMode(true);
